@@ -55,7 +55,7 @@ namespace RebootManager {
         }
 
         private void FrmRebootManager_FormClosing(object sender, FormClosingEventArgs e) {
-            e.Cancel = true;
+            e.Cancel = e.CloseReason == CloseReason.UserClosing;
         }
 
         private void lblRebootStatus_Click(object sender, EventArgs e) {

@@ -1,4 +1,5 @@
 using System;
+using System.IO;
 using System.Reflection;
 using System.Windows.Forms;
 using Xunit;
@@ -7,6 +8,8 @@ using Xunit;
 
 namespace RebootManager.Tests {
     public class FrmRebootManagerTests {
+        private const string Request = "Win32Shutdown Flags=6 Reserved=0";
+
         private static T Field<T>(FrmRebootManager form, string name) {
             return (T)typeof(FrmRebootManager).GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(form);
         }
@@ -14,6 +17,18 @@ namespace RebootManager.Tests {
         private static void Tick(FrmRebootManager form) {
             typeof(FrmRebootManager).GetMethod("tmrRebootTimer_Tick", BindingFlags.NonPublic | BindingFlags.Instance)
                 .Invoke(form, new object[] { Field<Timer>(form, "tmrRebootTimer"), EventArgs.Empty });
+        }
+
+        private static string Capture(Action action) {
+            var stdout = Console.Out;
+            var output = new StringWriter();
+            Console.SetOut(output);
+            try {
+                action();
+            } finally {
+                Console.SetOut(stdout);
+            }
+            return output.ToString();
         }
 
         [Fact]
@@ -56,6 +71,28 @@ namespace RebootManager.Tests {
                 form.Close();
                 Assert.True(form.Visible);
             }
+        }
+
+        [Fact]
+        public void CountdownAtZeroStopsAndReboots() {
+            using (var form = new FrmRebootManager()) {
+                typeof(FrmRebootManager).GetField("rebootDelay", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(form, TimeSpan.FromSeconds(1));
+                Assert.Contains(Request, Capture(() => Tick(form)));
+                Assert.False(Field<Timer>(form, "tmrRebootTimer").Enabled);
+            }
+        }
+
+        [Fact]
+        public void RebootNowSendsTheRequestAndEndsTheProgram() {
+            string output = null;
+            var program = new System.Threading.Thread(() => output = Capture(() => {
+                var form = new FrmRebootManager();
+                form.Shown += (sender, e) => Field<Button>(form, "btnRebootNow").PerformClick();
+                Application.Run(form);
+            }));
+            program.Start();
+            Assert.True(program.Join(30000));
+            Assert.Contains(Request, output);
         }
     }
 }
