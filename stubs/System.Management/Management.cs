@@ -34,8 +34,7 @@ namespace System.Management {
             } catch (IOException) {
                 return 8u;
             }
-            var account = File.ReadLines("/etc/passwd").Select(l => l.Split(':')).FirstOrDefault(f => f[2] == uid);
-            args[0] = uid == "0" ? "SYSTEM" : account?[0] ?? uid;
+            args[0] = uid == "0" ? "SYSTEM" : File.ReadLines("/etc/passwd").Select(l => l.Split(':')).FirstOrDefault(f => f[2] == uid)?[0] ?? uid;
             args[1] = Environment.MachineName;
             return 0u;
         }
