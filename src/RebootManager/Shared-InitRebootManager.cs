@@ -24,7 +24,7 @@ namespace RebootManager {
             foreach (ManagementObject obj in new ManagementClass("Win32_Process").GetInstances()) {
                 var proc = new string[2];
                 obj.InvokeMethod("GetOwner", proc);
-                if (proc[0] != null && !usernames.Contains(proc[0]))
+                if (proc[0] != null && !usernames.Contains(proc[0]) && !proc[0].StartsWith("DWM-") && !proc[0].StartsWith("UMFD-"))
                     return true;
             }
             return false;
