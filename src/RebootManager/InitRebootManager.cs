@@ -22,9 +22,9 @@ namespace RebootManager {
         static bool IsUserLoggedIn() {
             var usernames = new List<string>(new[] { "SYSTEM", "LOCAL SERVICE", "NETWORK SERVICE" });
             foreach (ManagementObject obj in new ManagementClass("Win32_Process").GetInstances()) {
-                var proc = new string[2];
-                obj.InvokeMethod("GetOwner", proc);
-                if (proc[0] != null && !usernames.Contains(proc[0]) && !proc[0].StartsWith("DWM-") && !proc[0].StartsWith("UMFD-"))
+                var owner = new string[2];
+                obj.InvokeMethod("GetOwner", owner);
+                if (owner[0] != null && !usernames.Contains(owner[0]) && !owner[0].StartsWith("DWM-") && !owner[0].StartsWith("UMFD-"))
                     return true;
             }
             return false;
